@@ -20,7 +20,7 @@ namespace Com.Evrivo.NetStandard.PdfLib
                 {
                     using (var s = ze.Open())
                     {
-                        var img = XImage.FromStream(s);
+                        var img = XImage.FromBitmapImageStreamThatCannotSeek(s);
                         xImages.Add(img);
                     }
                 }
