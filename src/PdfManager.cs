@@ -34,7 +34,8 @@ namespace Com.Evrivo.NetStandard.PdfLib
                 
                 // Drawing at 3400 by 3400 stretches each picture to fill the square page, ignoring
                 // its aspect ratio.
-                PdfSharp.Drawing.XGraphics.FromPdfPage(pp).DrawImage(x, 0, 0, 3400, 3400);
+                using (var g = XGraphics.FromPdfPage(pp)) g.DrawImage(x, 0, 0, 3400, 3400);
+                x.Dispose();
             }
             pdf.Close();
         }
