@@ -20,8 +20,7 @@ namespace Com.Evrivo.NetStandard.PdfLib
                 {
                     using (var s = ze.Open())
                     {
-                        var img = XImage.FromBitmapImageStreamThatCannotSeek(s);
-                        xImages.Add(img);
+                        xImages.Add(XImage.FromBitmapImageStreamThatCannotSeek(s));
                     }
                 }
             }
